@@ -132,7 +132,7 @@ public static class Program
 			case "show": Frame(true); break;
 			case "wait": for(int i = int.Parse(a[1]); i > 0; i--) Frame(false); break;
 			case "click": Pointer(a); Input.down[0] = Input.up[0] = true; Frame(false); break;
-			case "key": Input.keysDown.Add(a[1] == "I" ? KeyCode.I : KeyCode.Alpha1 + int.Parse(a[1]) - 1); Frame(false); break;
+			case "key": Input.keysDown.Add(a[1] == "I" ? KeyCode.I : (KeyCode)Enum.Parse(typeof(KeyCode), "Alpha" + a[1])); Frame(false); break;
 			case "at": player.transform.position = Vector(a); break;
 			case "look": player.transform.forward = Vector(a); break;
 			case "hold":

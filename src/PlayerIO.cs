@@ -96,7 +96,7 @@ public class PlayerIO : MonoBehaviour {
 				Screen.lockCursor = true;
 				Ray r = camera.ViewportPointToRay (new Vector3 (0.5f, 0.5f, 0.5f));
 				RaycastHit hit;
-				if (Physics.Raycast (r, out hit, interactionRange)) {
+				if (Physics.Raycast (r, out hit, interactionRange) && hit.transform.GetComponent<Chunk> () != null) {
 					Debug.DrawRay (r.origin, r.direction * 20, Color.white);
 
 					Vector3 blockPos = hit.point;
@@ -133,7 +133,7 @@ public class PlayerIO : MonoBehaviour {
 					
 						try
 						{
-						if (Items [hitblock-1].BlockTyp != ItemDefine.BlockType.Undestroyable) {
+						if (hitblock != 0 && Items [hitblock-1].BlockTyp != ItemDefine.BlockType.Undestroyable) {
 							Vector3 blockVec = FloorVectorToInt (blockpos);
 							if (blockVec.x != currentBuildBlock.x ||
 							                 blockVec.y != currentBuildBlock.y ||
@@ -205,7 +205,7 @@ public class PlayerIO : MonoBehaviour {
 								}
 						}
 					}
-						}catch{}
+						}catch(Exception e){Debug.LogException(e);}
 
 					} else if (Input.GetMouseButtonUp (0)) {
 						currentBuildTime = 0.0f;
@@ -343,8 +343,9 @@ public class PlayerIO : MonoBehaviour {
 			#region For Testing
 			itemid = GUI.TextField (new Rect (1, 1, 150, 25), itemid);
 			itemamount = GUI.TextField (new Rect (1, 25, 150, 25), itemamount);
-			if (GUI.Button (new Rect (1, 50, 150, 25), "Set")) {
-				AddItemToInventory (int.Parse (itemid), int.Parse (itemamount));
+			int id, amount;
+			if (GUI.Button (new Rect (1, 50, 150, 25), "Set") && int.TryParse (itemid, out id) && int.TryParse (itemamount, out amount) && id > 0 && id <= Items.Length) {
+				AddItemToInventory (id, amount);
 			}
 			#endregion
 

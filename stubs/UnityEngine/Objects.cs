@@ -197,6 +197,7 @@ namespace UnityEngine
 	{
 		// Unity draws it in the editor's scene view only, which the stand-in has not
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) {}
+		public static void LogException(Exception exception) { Console.WriteLine(exception); }
 	}
 
 	public static class Application

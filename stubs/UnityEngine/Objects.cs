@@ -88,7 +88,7 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Console.WriteLine(e.InnerException);
+				Debug.LogException(e.InnerException);
 			}
 		}
 	}

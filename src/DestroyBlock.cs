@@ -30,9 +30,9 @@ public class DestroyBlock : MonoBehaviour {
 		}
 	}
 	// Prozentüberprüfung
-	public void TextureToPercent(float firstInt, float FromInt) {
+	public void TextureToPercent(float part, float whole) {
 		// Converts a part of a whole into a percentage, so 3 of 6 gives 50.
-		TextureToPercent ((firstInt /FromInt) * 100f);
+		TextureToPercent ((part /whole) * 100f);
 	}
 
     public void ResetTexture()

@@ -29,7 +29,7 @@ public class PlayerIO : MonoBehaviour {
 	string itemid = string.Empty;
 	string itemamount = string.Empty;
 
-	int displayiteminfoid;
+	int displayiteminfoindex;
 
 	public Texture CursorText;
 	public Texture SelectedSlotText;
@@ -195,7 +195,7 @@ public class PlayerIO : MonoBehaviour {
 									{
 										if(AddItemToInventory(hitblock, 1))
 										{
-											hitchunk.SetBrick(((byte)0), blockpos);
+											hitchunk.SetBrick(0, blockpos);
 										}
 									}
 									currentBuildTime = 0.0f;
@@ -361,7 +361,7 @@ public class PlayerIO : MonoBehaviour {
 				{
 					if(Inventory[i].ItemId != 0)
 					{
-						displayiteminfoid = Inventory[i].ItemId - 1;
+						displayiteminfoindex = Inventory[i].ItemId - 1;
 
 						GUI.Window(2, new Rect(mousepos.x, mousepos.y, Screen.height / 4, Screen.height / 4), DrawItemInfo, Items[Inventory[i].ItemId -1].ItemName + " x" + Inventory[i].Amount, ItemInfoBoxDesign);
 					}
@@ -386,9 +386,7 @@ public class PlayerIO : MonoBehaviour {
 
 			#region Draw All Items in Inventory
 			for(int i = 0; i < 5; i++){
-				int xx = i;
-				
-				Rect drawitemrpos = new Rect(planeinvpos.x + (planeinvpos.width / 25 + (planeinvpos.width / 5) * xx), planeinvpos.y + planeinvpos.height / 5, planeinvpos.width / 8, planeinvpos.height / 8 * 5);
+				Rect drawitemrpos = new Rect(planeinvpos.x + (planeinvpos.width / 25 + (planeinvpos.width / 5) * i), planeinvpos.y + planeinvpos.height / 5, planeinvpos.width / 8, planeinvpos.height / 8 * 5);
 						
 						if(Inventory[i].Amount != 0 && Inventory[i].ItemId != 0)
 						{
@@ -429,7 +427,7 @@ public class PlayerIO : MonoBehaviour {
 								}
 							}
 						}
-				if(xx==selectedSlot)
+				if(i==selectedSlot)
 				{
 					GUI.Window(1, drawitemrpos, CursorInInv, "", SelectedSlotDesign);
 				}
@@ -446,13 +444,12 @@ public class PlayerIO : MonoBehaviour {
 
 	void DrawItemInfo(int id)
 	{
-		int itemindex = displayiteminfoid;
 		string itemdescription = "";
-		itemdescription += "Beschreibung: " + Items[itemindex].Description;
+		itemdescription += "Beschreibung: " + Items[displayiteminfoindex].Description;
 
-		if(Items[itemindex].ItemTyp == ItemDefine.ItemType.Weapon)
+		if(Items[displayiteminfoindex].ItemTyp == ItemDefine.ItemType.Weapon)
 		{
-			itemdescription += "\n\nSchaden: " + Items[itemindex].AngriffsSchaden;
+			itemdescription += "\n\nSchaden: " + Items[displayiteminfoindex].AngriffsSchaden;
 		}
 
 		GUI.Label(new Rect(3, 15, Screen.height / 4, Screen.height / 4), itemdescription);
@@ -591,7 +588,6 @@ public class PlayerIO : MonoBehaviour {
 		int x = Mathf.FloorToInt(floorVec.x);
 		int y = Mathf.FloorToInt(floorVec.y);
 		int z = Mathf.FloorToInt(floorVec.z);
-		Vector3 roundVec = new Vector3(x, y, z);
-		return roundVec;
+		return new Vector3(x, y, z);
 	}
 }

@@ -571,11 +571,11 @@ public class PlayerIO : MonoBehaviour {
 	{
 		int slotid = 0;
 
-			for(int yq = 4; yq >= 0; yq--)
+			for(int y = 4; y >= 0; y--)
 			{
-				for(int xq = 0; xq < 5; xq++)
+				for(int x = 0; x < 5; x++)
 				{
-				SlotRects[slotid] = new Rect(inventoryPos.width/16 + xq * (inventoryPos.width / 5.35f) + (inventoryPos.width / 300), inventoryPos.width/16 + yq * (inventoryPos.width / 5.35f) + (inventoryPos.width / 300), (inventoryPos.width / 8) - (inventoryPos.width / 79), (inventoryPos.width / 8) - (inventoryPos.width / 79));
+				SlotRects[slotid] = new Rect(inventoryPos.width/16 + x * (inventoryPos.width / 5.35f) + (inventoryPos.width / 300), inventoryPos.width/16 + y * (inventoryPos.width / 5.35f) + (inventoryPos.width / 300), (inventoryPos.width / 8) - (inventoryPos.width / 79), (inventoryPos.width / 8) - (inventoryPos.width / 79));
 					slotid++;
 				}
 			}
